@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class turnoffothergrad : MonoBehaviour
+{
+	
+	public turnoffothergrad() {
+	}
+	
+	/// <summary>
+	/// Does nothing at start.
+	/// </summary>
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
