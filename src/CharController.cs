@@ -256,6 +256,9 @@ public class CharController : MonoBehaviour
 		this.othercamera = false;
 		ScoreCount.showguis = false;
 		CharController.Paused = false;
+		// Platforms hold still until the tap to start; reset here, not in platformmove.Start, which
+		// also runs for each platform spawned during the run.
+		platformmove.ready = false;
 		ScoreCount.gamestarted = false;
 		ScoreCount.levelload = true;
 		ScoreCount.readyGame = true;

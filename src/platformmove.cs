@@ -19,9 +19,15 @@ public class platformmove : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		ready = false;
 	}
 
 	// Update is called once per frame
-	void Update(){}
+	void Update()
+	{
+		// While the run goes, the platform scrolls by platformspeed each frame.
+		if (ready)
+		{
+			transform.Translate(new Vector3(platformspeed, 0, 0));
+		}
+	}
 }
