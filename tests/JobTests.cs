@@ -92,9 +92,11 @@ public class JobTests
 	[Fact]
 	public void LeaderboardsShowThePostedScoresBestFirst()
 	{
-		string shown = PlayLevel("wait 2", "hit death", "wait 0.1", "type Ann", "click share", "wait 1.1", "click 500 500", "wait 1", "hit death", "wait 0.1", "type Bob", "click share", "wait 0.1", "click pause", "click menu", "wait 0.1", "click leaderboards", "wait 0.1");
-		Assert.Matches("label \"Ann 2\\d\\\\nBob \\d+\"", LastScreen(shown));
-		Assert.DoesNotContain("label \"Ann", LastScreen(Play("TitleScreen", "wait 0.1", "click leaderboards", "wait 0.1", "click hide leaderboards", "wait 0.1")));
+		string shown = PlayLevel("wait 2", "hit death", "wait 0.1", "type Ann", "click share", "wait 1.1", "click 500 500", "wait 1", "hit death", "wait 0.1", "type Bob", "click share", "wait 0.1", "click pause", "click menu", "wait 0.1", "click leaderboards", "wait 0.1", "show runner", "click hide leaderboards", "wait 0.1", "show runner", "click leaderboards", "wait 0.1", "click start", "wait 0.1");
+		string[] parts = shown.Split("runner at");
+		Assert.Matches("label \"Ann 2\\d\\\\nBob \\d+\"", LastScreen(parts[0]));
+		Assert.DoesNotContain("Ann", LastScreen(parts[1]));
+		Assert.DoesNotContain("Ann", LastScreen(parts[2]));
 	}
 
 	[Fact]
@@ -135,9 +137,9 @@ public class JobTests
 	[Fact]
 	public void PlatformsScrollAndATriggerAddsOneNextPlatform()
 	{
-		string shown = PlayLevel("show platform", "wait 1", "show platform", "click pause", "wait 1", "show platform", "click resume", "hit trigger", "hit trigger", "wait 1", "show platform");
+		string shown = PlayLevel("show platform", "wait 1", "show platform", "click pause", "wait 1", "show platform", "click resume", "hit trigger", "hit trigger", "wait 1", "show platform", "hit death", "wait 0.1", "click restart", "wait 0.5", "show platform");
 		int[] x = Numbers(shown, "platform at (");
-		Assert.Equal(new[] { 0, -20, -20, -40 }, x);
+		Assert.Equal(new[] { 0, -20, -20, -40, 0 }, x);
 		Assert.Single(Regex.Matches(shown, "created: platform[AB]\\(Clone\\)"));
 	}
 
