@@ -60,12 +60,11 @@ static class Scenes
 		ground.AddComponent<BoxCollider2D>().size = new Vector2(100000f, 1f);
 	}
 
-	static GameObject Animated<T>(string name, float x, float y, GameObject parent = null) where T : Component
+	static T Animated<T>(string name, float x, float y, GameObject parent = null) where T : Component
 	{
 		GameObject g = Make(name, x, y, parent);
 		g.AddComponent<Animator>();
-		g.AddComponent<T>();
-		return g;
+		return g.AddComponent<T>();
 	}
 
 	static void Beginning()
@@ -92,7 +91,7 @@ static class Scenes
 		Ground();
 		Thing("death", 20f, "death", false);
 		Make("cloud", 0f, 4f, null, "titlecloud").AddComponent<titlecloud>();
-		Animated<titlecloud1>("cloud1", 6f, 4f).tag = "titlecloud";
+		Animated<titlecloud1>("cloud1", 6f, 4f).gameObject.tag = "titlecloud";
 		Make("turnmenumusic").AddComponent<turnmenumusic>();
 		Make("bs").AddComponent<bs>();
 		GameObject camera = Make("Main Camera", 0f, 0f);
@@ -135,7 +134,7 @@ static class Scenes
 		controller.ArrowDown = Make("ArrowDown");
 		controller.showplus = Make("showplus");
 		controller.grad = Make("grad");
-		controller.cloud = Animated<CloudControl>("cloud", 0f, 5f);
+		controller.cloud = Animated<CloudControl>("cloud", 0f, 5f).gameObject;
 		Ground();
 		GameObject[] prefabs = new GameObject[2];
 		GameObject platform = Platform("platform", prefabs);
@@ -151,9 +150,9 @@ static class Scenes
 		Thing("up", 35f, "up", true, platform);
 		Thing("down", 45f, "down", true, platform);
 		Thing("nearmiss", 50f, "Untagged", true, platform).AddComponent<NearMissBonus>();
-		Animated<WaterControl>("water", 0f, -3f).GetComponent<WaterControl>().Player = player.transform;
-		Animated<WaterControl1>("water2", 0f, -4f).GetComponent<WaterControl1>().Player = player.transform;
-		Animated<smokefollow>("smoke", 9.24f, -1f, player).GetComponent<smokefollow>().Player = player.transform;
+		Animated<WaterControl>("water", 0f, -3f).Player = player.transform;
+		Animated<WaterControl1>("water2", 0f, -4f).Player = player.transform;
+		Animated<smokefollow>("smoke", 9.24f, -1f, player).Player = player.transform;
 		Make("Area1Music").AddComponent<Area1Music>();
 	}
 

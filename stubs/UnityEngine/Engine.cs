@@ -14,14 +14,14 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public static readonly List<string> scenes = new List<string>();
+		internal static readonly List<string> scenes = new List<string>();
 		static readonly List<Action> builders = new List<Action>();
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> doomed = new List<Object>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static bool building;
-		public static int frameCount;
+		static int frameCount;
 		public static bool quit;
 		/// <summary>A tap for this frame, in GUI pixels from the top left.</summary>
 		public static Vector2? tap;

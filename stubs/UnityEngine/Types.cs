@@ -128,8 +128,7 @@ namespace UnityEngine
 		Began,
 		Moved,
 		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch
