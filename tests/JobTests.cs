@@ -126,7 +126,7 @@ public class JobTests
 	{
 		string shown = PlayLevel("wait 2", "hit pickup", "wait 0.1", "hit nearmiss", "wait 0.1", "hit nearmiss", "wait 0.1");
 		int[] scores = Numbers(shown, "\"Score: ");
-		int run = Numbers(shown, "\"Score: ").Last(s => s < 100);
+		int run = scores.Last(s => s < 100);
 		Assert.InRange(run, 19, 22);
 		Assert.Contains("High Score: ", shown);
 		Assert.Contains("label \" + 100\"", shown);
