@@ -58,8 +58,8 @@ public class FadeIntro : MonoBehaviour
 	public virtual IEnumerator FadeOut()
 	{
 		// With duration 0.3 the rate is 1, so each fade takes about one second; a longer duration
-		// gives a shorter fade.
-		float rate = 0.3f / this.duration;
+		// gives a longer fade.
+		float rate = this.duration / 0.3f;
 		while (this.alpha > 0)
 		{
 			this.alpha -= Time.deltaTime / rate;
@@ -71,7 +71,7 @@ public class FadeIntro : MonoBehaviour
 
 	public virtual IEnumerator FadeIn()
 	{
-		float rate = 0.3f / this.duration;
+		float rate = this.duration / 0.3f;
 		while (this.alpha < 1)
 		{
 			this.alpha += Time.deltaTime / rate;

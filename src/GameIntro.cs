@@ -111,8 +111,9 @@ public class GameIntro : MonoBehaviour
 		
 		
 		
-		// A full-screen invisible button lets any tap skip the intro straight to the level.
-		if (GUI.Button(new Rect(0,0,Screen.width,Screen.height),"",style2))
+		// A full-screen invisible button lets any tap skip the intro straight to the level, unless
+		// paused, so the level never starts with time and audio still paused.
+		if (!Paused && GUI.Button(new Rect(0,0,Screen.width,Screen.height),"",style2))
 			Application.LoadLevel("GameLevel");
 		// The black texture is drawn last with the fade alpha, so it covers every button drawn
 		// before it.
@@ -123,9 +124,8 @@ public class GameIntro : MonoBehaviour
 	
 	public IEnumerator FadeOut()
 	{
-		// d is the inverse of duration, so dividing by it multiplies by duration; with duration 1
-		// the fade moves alpha by deltaTime per frame, and with duration 2 it runs twice as fast.
-		float d = 1/duration;
+		// A fade takes duration seconds; with duration 2 it runs half as fast.
+		float d = duration;
 		while (alpha > 0)
 		{
 			alpha -= Time.deltaTime / d;
@@ -137,7 +137,7 @@ public class GameIntro : MonoBehaviour
 	{
 		// Same rate as FadeOut; the level loads only after alpha reaches 1, so the black overlay
 		// fully covers the screen first.
-		float d = 1/duration;
+		float d = duration;
 		while (alpha < 1)
 		{
 			alpha += Time.deltaTime / d;

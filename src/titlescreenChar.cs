@@ -132,9 +132,9 @@ public class titlescreenChar : MonoBehaviour
 	
 	public virtual IEnumerator FadeOut()
 	{
-		// Dividing 0.3 by duration turns the fade rate into a time; with the default 0.3 alpha
-		// falls from 1 to 0 in about 0.3 seconds.
-		var currentDuration = 0.3f / duration;
+		// With the default 0.3 alpha falls from 1 to 0 in about one second; a longer duration gives
+		// a longer fade.
+		var currentDuration = duration / 0.3f;
 		while (alpha > 0) {
 			alpha -= Time.deltaTime / currentDuration;
 			yield return null;

@@ -104,7 +104,7 @@ public class JobTests
 	{
 		Assert.Contains("scene loaded: GameLevel", Play("GameIntro", "wait 13.2"));
 		Assert.Contains("scene loaded: GameLevel", Play("GameIntro", "click 500 500"));
-		string paused = Play("GameIntro", "wait 0.1", "click pause", "wait 14", "click resume", "wait 0.1", "click pause", "click menu", "wait 1");
+		string paused = Play("GameIntro", "wait 0.1", "click pause", "click 10 10", "wait 14", "click 200 300", "wait 0.1", "click pause", "click menu", "wait 1");
 		Assert.DoesNotContain("GameLevel", paused);
 		Assert.Contains("scene loaded: TitleScreen", paused);
 	}
