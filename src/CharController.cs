@@ -299,7 +299,7 @@ public class CharController : MonoBehaviour
 			this.shareEnable = true;
 		}
 		Touch[] touches = Input.touches;
-		for (int i = 0; i < (int)touches.Length; i++)
+		for (int i = 0; i < touches.Length; i++)
 		{
 			if (touches[i].phase == TouchPhase.Began)
 			{
@@ -370,7 +370,7 @@ public class CharController : MonoBehaviour
 		}
 		
         // Grounded when a line from the body to groundCheck hits the "Ground" layer.
-        this.grounded=Physics2D.Linecast(((Component)this).transform.position,this.groundCheck.position,1<<LayerMask.NameToLayer("Ground"));
+        this.grounded=Physics2D.Linecast(this.transform.position,this.groundCheck.position,1<<LayerMask.NameToLayer("Ground"));
 		if (CharController.camerafinished)
 		{
             if (!this.othercamera)
@@ -449,7 +449,7 @@ public class CharController : MonoBehaviour
 			this.anim.SetBool("startRunning2", false);
 			this.anim.SetTrigger("Jump");
 			// Picks a random clip; jumpsound must not be empty or the index is out of range.
-			this.audio.clip=(AudioClip)(this.jumpsound[UnityEngine.Random.Range(0,UnityScript.Lang.Extensions.get_length(this.jumpsound))]);
+			this.audio.clip=this.jumpsound[UnityEngine.Random.Range(0,this.jumpsound.Length)];
 			this.audio.Play();
 			this.rigidbody2D.AddForce(new Vector2(0f, this.jumpForce));
 			this.jump = false;
@@ -531,19 +531,19 @@ public class CharController : MonoBehaviour
 				// Time.time % 1 under 0.5 makes the banner blink, visible for half of each second.
 				if (this.text & !(Time.time % 1 >= 0.5f))
 				{
-                    GUI.Label(new Rect((float)(Screen.width / 3), (float)(Screen.height / 3 - this.buttonheight / 3), (float)Screen.width / 2.5f, (float)(Screen.height / 3)), "New High Score!", this.BestScoreStyle);
+                    GUI.Label(new Rect(Screen.width / 3, Screen.height / 3 - this.buttonheight / 3, Screen.width / 2.5f, Screen.height / 3), "New High Score!", this.BestScoreStyle);
                 }
 			}
 			// Score is rounded up for display.
-			GUI.Label(new Rect((float)(Screen.width / 3), (float)(Screen.height / 3), (float)Screen.width / 2.5f, (float)(Screen.height / 3)), RuntimeServices.op_Addition("You Scored: ", Mathf.Ceil(ScoreCount.currentScore)), this.BestScoreStyle);
+			GUI.Label(new Rect(Screen.width / 3, Screen.height / 3, Screen.width / 2.5f, Screen.height / 3), RuntimeServices.op_Addition("You Scored: ", Mathf.Ceil(ScoreCount.currentScore)), this.BestScoreStyle);
             if (this.hasntshared)
 			{
-				this.playerName = GUI.TextField(new Rect((float)Screen.width - (float)Screen.width / 2.5f, (float)Screen.height / 1.5f, (float)(Screen.width / 3), (float)(Screen.height / 15)), this.playerName, this.BestScoreStyle4);
+				this.playerName = GUI.TextField(new Rect(Screen.width - Screen.width / 2.5f, Screen.height / 1.5f, Screen.width / 3, Screen.height / 15), this.playerName, this.BestScoreStyle4);
 				if (this.shareEnabled)
 				{
-					GUI.Label(new Rect((float)(Screen.width / 4), (float)Screen.height / 1.5f, 270f, 40f), "Enter Name to Post! ---> ", this.BestScoreStyle3);
+					GUI.Label(new Rect(Screen.width / 4, Screen.height / 1.5f, 270f, 40f), "Enter Name to Post! ---> ", this.BestScoreStyle3);
 				}
-				if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width / 2.5f, (float)Screen.height / 1.9f, 100f, 50f), "share", this.BestScoreStyle))
+				if (GUI.Button(new Rect(Screen.width - Screen.width / 2.5f, Screen.height / 1.9f, 100f, 50f), "share", this.BestScoreStyle))
 				{
 					// The name is saved even when it is empty and nothing is posted.
 					PlayerPrefs.SetString("PlayerName", this.playerName);
@@ -568,7 +568,7 @@ public class CharController : MonoBehaviour
 				}
 			}
 			
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 4), (float)Screen.height / 1.9f, 200f, 100f), "restart", this.BestScoreStyle))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 1.9f, 200f, 100f), "restart", this.BestScoreStyle))
 			{
 				// timeScale is reset since pause may have set it to zero and it survives a level
 				// load.
@@ -582,7 +582,7 @@ public class CharController : MonoBehaviour
 			GUI.color = new Color(1f, 1f, 1f, this.alphaHIGH);
 		}
 		// Pause sets timeScale to 0, which stops WaitForSeconds coroutines until resume.
-		if (GUI.Button(new Rect((float)(Screen.width / 45), (float)Screen.height / 2.8f, (float)(Screen.width / 13), (float)(Screen.height / 10)), string.Empty, this.style))
+		if (GUI.Button(new Rect(Screen.width / 45, Screen.height / 2.8f, Screen.width / 13, Screen.height / 10), string.Empty, this.style))
 		{
 			base.StartCoroutine(this.PlaySound());
 			Time.timeScale = 0f;
@@ -593,7 +593,7 @@ public class CharController : MonoBehaviour
 			// Also blocks platform movement and mutes all audio while paused.
 			platformmove.ready = false;
 			AudioListener.pause = true;
-			if (GUI.Button(new Rect((float)(Screen.width / 2 + Screen.width / 6), (float)(Screen.height - Screen.height / 8), (float)this.buttonwidth, (float)(this.buttonheight / 2)), "menu", this.BestScoreStyle))
+			if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 6, Screen.height - Screen.height / 8, this.buttonwidth, this.buttonheight / 2), "menu", this.BestScoreStyle))
 			{
 				base.StartCoroutine(this.PlaySound());
 				Application.LoadLevel("TitleScreen");
@@ -601,7 +601,7 @@ public class CharController : MonoBehaviour
 				ScoreCount.readyGame = false;
 				AudioListener.pause = false;
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 3), (float)(Screen.height - Screen.height / 8), (float)this.buttonwidth, (float)(this.buttonheight / 2)), "resume", this.BestScoreStyle))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 3, Screen.height - Screen.height / 8, this.buttonwidth, this.buttonheight / 2), "resume", this.BestScoreStyle))
 			{
 				platformmove.ready = true;
 				base.StartCoroutine(this.PlaySound());
@@ -615,11 +615,11 @@ public class CharController : MonoBehaviour
 		{
 			base.StartCoroutine(this.FadeInFinger());
 			GUI.color = new Color(1f, 1f, 1f, this.alphafinger);
-			GUI.Label(new Rect((float)Screen.width / 2 - (float)Screen.width / 2.8f, (float)(Screen.height / 20 + Screen.height / 3), 40f, 20f), "Hold Here to Duck ", this.BestScoreStyle2);
-			GUI.Label(new Rect((float)(Screen.width / 2 + Screen.width / 8), (float)(Screen.height / 20 + Screen.height / 3), 40f, 20f), "Tap or Swipe Here\n      to Jump ", this.BestScoreStyle2);
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.finger);
+			GUI.Label(new Rect((float)Screen.width / 2 - Screen.width / 2.8f, Screen.height / 20 + Screen.height / 3, 40f, 20f), "Hold Here to Duck ", this.BestScoreStyle2);
+			GUI.Label(new Rect(Screen.width / 2 + Screen.width / 8, Screen.height / 20 + Screen.height / 3, 40f, 20f), "Tap or Swipe Here\n      to Jump ", this.BestScoreStyle2);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.finger);
 			// The invisible full-screen button catches the first tap anywhere.
-			if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, this.start))
+			if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, this.start))
 			{
 				this.platformstart.gameObject.SetActive(true);
 				ScoreCount.gamestarted = true;

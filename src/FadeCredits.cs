@@ -44,13 +44,13 @@ public class FadeCredits : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// A tap anywhere skips to the next build index, not to "Beginningscene".
-		if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, this.button))
+		if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, this.button))
 		{
 			Application.LoadLevel(Application.loadedLevel + 1);
 		}
 		// Every later GUI call this frame uses this alpha.
 		GUI.color = new Color(1f, 1f, 1f, this.alpha);
-		GUI.Label(new Rect((float)(Screen.width / 3), (float)(Screen.height / 3), (float)this.buttonwidth, (float)this.buttonheight), "Programmed by\nAlex Sample with help of Chris Example\n\nDesigns and Art Style by\nDana Placeholder and Robin Tester\n\n", this.style);
+		GUI.Label(new Rect(Screen.width / 3, Screen.height / 3, this.buttonwidth, this.buttonheight), "Programmed by\nAlex Sample with help of Chris Example\n\nDesigns and Art Style by\nDana Placeholder and Robin Tester\n\n", this.style);
 	}
 
 	public virtual IEnumerator PlayIntro()

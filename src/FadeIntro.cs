@@ -39,13 +39,13 @@ public class FadeIntro : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// A tap anywhere skips the intro.
-		if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, this.button))
+		if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, this.button))
 		{
 			Application.LoadLevel(Application.loadedLevel + 1);
 		}
 		GUI.color = new Color(1f, 1f, 1f, this.alpha);
 		// Centred using buttonwidth and buttonheight, 300x300 by default.
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - this.buttonwidth / 2), (float)(Screen.height / 2 - this.buttonheight / 2), (float)this.buttonwidth, (float)this.buttonheight), this.style);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - this.buttonwidth / 2, Screen.height / 2 - this.buttonheight / 2, this.buttonwidth, this.buttonheight), this.style);
 	}
 
 	public virtual IEnumerator PlayIntro()

@@ -35,7 +35,7 @@ public class Leaderboads : MonoBehaviour
 	{
 		if (this.showLabel)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 3), (float)(Screen.height / 5), (float)(Screen.width / 3), (float)(Screen.height / 2)), this.scores.scores, this.style);
+			GUI.Label(new Rect(Screen.width / 3, Screen.height / 5, Screen.width / 3, Screen.height / 2), this.scores.scores, this.style);
 		}
 	}
 }

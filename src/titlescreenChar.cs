@@ -38,7 +38,7 @@ public class titlescreenChar : MonoBehaviour
 	public virtual void Awake()
 	{
 		anim = (Animator)GetComponent("Animator");
-		groundCheck = (Transform)transform.Find("groundCheck");
+		groundCheck = transform.Find("groundCheck");
 		style.fontSize = Screen.width / 30;
 		style2.fontSize = Screen.width / 40;
 	}
@@ -70,7 +70,7 @@ public class titlescreenChar : MonoBehaviour
 		transform.Translate(new Vector3(playerSpeed, 0, 0));
 		// Grounded only when the line to groundCheck hits the Ground layer; Awake must find that
 		// child first.
-		grounded = (bool)Physics2D.Linecast((Vector2)transform.position, (Vector2)groundCheck.position, 1 << LayerMask.NameToLayer("Ground"));
+		grounded = Physics2D.Linecast(transform.position, groundCheck.position, 1 << LayerMask.NameToLayer("Ground"));
 		if (Input.GetButtonDown("Jump") && grounded) {
 			jump = true;
 		}
