@@ -555,8 +555,7 @@ public class CharController : MonoBehaviour
 						// receives the post this frame; the message is "name;score".
 						Application.LoadLevel(Application.loadedLevel);
 						Component component = this.gameObject.AddComponent("HSController");
-						int num = (int)ScoreCount.currentScore;
-						component.SendMessage("PostFromJS", RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.playerName, ";"), num));
+						component.SendMessage("PostFromJS", RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.playerName, ";"), (int)ScoreCount.currentScore));
 						this.Shared = true;
 						ScoreCount.gamestarted = false;
 						this.hasntshared = false;

@@ -125,10 +125,9 @@ public class GameIntro : MonoBehaviour
 	public IEnumerator FadeOut()
 	{
 		// A fade takes duration seconds; with duration 2 it runs half as fast.
-		float d = duration;
 		while (alpha > 0)
 		{
-			alpha -= Time.deltaTime / d;
+			alpha -= Time.deltaTime / duration;
 			yield return null; //wait for next frame
 		}
 	}
@@ -137,10 +136,9 @@ public class GameIntro : MonoBehaviour
 	{
 		// Same rate as FadeOut; the level loads only after alpha reaches 1, so the black overlay
 		// fully covers the screen first.
-		float d = duration;
 		while (alpha < 1)
 		{
-			alpha += Time.deltaTime / d;
+			alpha += Time.deltaTime / duration;
 			yield return null; //wait for next frame
 		}
 		Application.LoadLevel("GameLevel");	
