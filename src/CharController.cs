@@ -1,9 +1,7 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player controller: touch and button input, jump and slide animation, death, pause menu and
@@ -535,7 +533,7 @@ public class CharController : MonoBehaviour
                 }
 			}
 			// Score is rounded up for display.
-			GUI.Label(new Rect(Screen.width / 3, Screen.height / 3, Screen.width / 2.5f, Screen.height / 3), RuntimeServices.op_Addition("You Scored: ", Mathf.Ceil(ScoreCount.currentScore)), this.BestScoreStyle);
+			GUI.Label(new Rect(Screen.width / 3, Screen.height / 3, Screen.width / 2.5f, Screen.height / 3), "You Scored: " + Mathf.Ceil(ScoreCount.currentScore), this.BestScoreStyle);
             if (this.hasntshared)
 			{
 				this.playerName = GUI.TextField(new Rect(Screen.width - Screen.width / 2.5f, Screen.height / 1.5f, Screen.width / 3, Screen.height / 15), this.playerName, this.BestScoreStyle4);
@@ -555,7 +553,7 @@ public class CharController : MonoBehaviour
 						// receives the post this frame; the message is "name;score".
 						Application.LoadLevel(Application.loadedLevel);
 						Component component = this.gameObject.AddComponent("HSController");
-						component.SendMessage("PostFromJS", RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.playerName, ";"), (int)ScoreCount.currentScore));
+						component.SendMessage("PostFromJS", this.playerName + ";" + (int)ScoreCount.currentScore);
 						this.Shared = true;
 						ScoreCount.gamestarted = false;
 						this.hasntshared = false;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -75,7 +74,7 @@ public class ScoreCount : MonoBehaviour
 		if (restarted)
 		{
 			// Starts another fade-out every frame while restarted stays true.
-			StartCoroutine_Auto(FadeOutMove());
+			StartCoroutine(FadeOutMove());
 		}
 		DontDestroyOnLoad(gameObject);
 		if (gamestarted)
@@ -114,17 +113,17 @@ public class ScoreCount : MonoBehaviour
 	{
 		if (readyGame)
 		{
-			GUI.Label(new Rect(Screen.width / 20, Screen.height / 20, Screen.width / 13, Screen.height / 13), RuntimeServices.op_Addition("Score: ", Mathf.Ceil(currentScore)), BestScoreStyle);
-			GUI.Label(new Rect(Screen.width / 20, Screen.height / 20 + 60, Screen.width / 13, Screen.height / 13), RuntimeServices.op_Addition("High Score: ", PlayerPrefs.GetInt("BestScore").ToString()), BestScoreStyle);
+			GUI.Label(new Rect(Screen.width / 20, Screen.height / 20, Screen.width / 13, Screen.height / 13), "Score: " + Mathf.Ceil(currentScore), BestScoreStyle);
+			GUI.Label(new Rect(Screen.width / 20, Screen.height / 20 + 60, Screen.width / 13, Screen.height / 13), "High Score: " + PlayerPrefs.GetInt("BestScore").ToString(), BestScoreStyle);
 			GUI.color = new Color(1f, 1f, 1f, alphaMOVE);
 		}
 	}
 
 	public virtual IEnumerator guiwaitfade()
 	{
-		StartCoroutine_Auto(FadeInMove());
+		StartCoroutine(FadeInMove());
 		yield return new WaitForSeconds(3f);
-		StartCoroutine_Auto(FadeOutMove());
+		StartCoroutine(FadeOutMove());
 	}
 
 	public virtual IEnumerator FadeInMove()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 using System.Collections.Generic;
 
 [System.Serializable]

@@ -570,11 +570,6 @@ namespace UnityEngine
 			Engine.Start(this, routine);
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
-		{
-			Engine.Start(this, routine);
-		}
-
 		public static void print(object message)
 		{
 			Engine.Log(message + "");
